@@ -1,0 +1,75 @@
+using SlugTemplate;
+using Xunit;
+
+public class PluginTests
+{
+    // The hooks are static: enabled once.
+    static PluginTests() => new Plugin().OnEnable();
+
+    [Fact]
+    public void Load() => Assert.True(typeof(Plugin).IsDefined(typeof(BepInEx.BepInPlugin), false));
+
+    static Room Start(Player player, string name = "HI_S06", float fadeToBlack = 0f)
+    {
+        var room = new Room { abstractRoom = new() { name = name, index = 6 }, game = new() { manager = new() { fadeToBlack = fadeToBlack }, Players = { new() { realizedCreature = player } } } };
+        RoomSpecificScript.AddRoomSpecificScript(room);
+        room.Update();
+        return room;
+    }
+
+    [Fact]
+    public void StartingPearl()
+    {
+        var player = new Player();
+        Start(player);
+        var pearl = Assert.IsType<DataPearl.AbstractDataPearl>(player.objectInStomach);
+        Assert.Equal((Plugin.Cloakedpearl, 6), (pearl.dataPearlType, pearl.pos.room));
+    }
+
+    [Fact]
+    public void NoStartingPearlOtherwise()
+    {
+        var held = new AbstractPhysicalObject();
+        var player = new Player { objectInStomach = held };
+        Assert.Empty(Start(player).updateList);
+        Assert.Same(held, player.objectInStomach);
+        Start(player = new(), "HI_S06", 1f);
+        ModManager.CoopAvailable = true;
+        Start(player);
+        ModManager.CoopAvailable = false;
+        Assert.Empty(Start(player, "SU_C04").updateList);
+        Assert.Null(player.objectInStomach);
+    }
+
+    [Fact]
+    public void PearlColours()
+    {
+        var pearl = new DataPearl { abstractPhysicalObject = new DataPearl.AbstractDataPearl(null, null, null, default, default, 0, 0, null, Plugin.Cloakedpearl) };
+        pearl.ApplyPalette(null, null, default);
+        Assert.Equal("RGBA(0.152, 0.228, 0.228, 0.760) RGBA(1.000, 0.600, 0.400, 1.000)", $"{pearl.color} {pearl.highlightColor}");
+    }
+
+    [Fact]
+    public void ConversationOfThePearl()
+    {
+        Assert.Same(Plugin.Cloakedpearlconvo, Conversation.DataPearlToConversation(Plugin.Cloakedpearl));
+        Assert.Same(Conversation.ID.None, Conversation.DataPearlToConversation(new("Misc")));
+    }
+
+    [Fact]
+    public void MoonReadsThePearl()
+    {
+        Assert.Equal(9, new SLOracleBehaviorHasMark.MoonConversation(Plugin.Cloakedpearlconvo).events.Count);
+        Assert.Empty(new SLOracleBehaviorHasMark.MoonConversation(new("Other")).events);
+    }
+
+    [Fact]
+    public void WrapInit()
+    {
+        var calls = "";
+        var hook = Extras.WrapInit(self => { calls += "load "; throw new System.Exception(); });
+        hook(self => calls += "orig ", null);
+        hook(self => calls += "orig ", null);
+        Assert.Equal("orig load orig ", calls);
+    }
+}
