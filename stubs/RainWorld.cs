@@ -16,8 +16,8 @@ public class PhysicalObject { public AbstractPhysicalObject abstractPhysicalObje
 public class Player : PhysicalObject { public AbstractPhysicalObject objectInStomach; }
 public class AbstractCreature { public PhysicalObject realizedCreature; }
 public class AbstractRoom { public string name; public int index; }
-
 public class RainWorldGame { public ProcessManager manager; public List<AbstractCreature> Players = new(); public EntityID GetNewID() => new(); }
+
 public class AbstractPhysicalObject
 {
     public WorldCoordinate pos;
