@@ -1,6 +1,4 @@
 #:project ../src/CloakedSlugcat.csproj
-#:property PublishAot=false
-// The host's part, on stubs/.
 using System.Reflection;
 using BepInEx;
 

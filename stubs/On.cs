@@ -1,4 +1,4 @@
-// Stand-in for HookGen's On hooks: an added hook wraps the method's body.
+// Stand-in for HookGen's On hooks: each wraps the method's body.
 namespace On;
 
 using System;

@@ -1,4 +1,4 @@
-// Stand-in for Unity: the colour and the log that the mod uses.
+// Stand-in for Unity: the colour and log the mod uses.
 namespace UnityEngine;
 
 using System;

@@ -3,7 +3,6 @@ using Xunit;
 
 public class PluginTests
 {
-    // The hooks are static: enabled once.
     static PluginTests() => new Plugin().OnEnable();
 
     [Fact]
@@ -44,7 +43,10 @@ public class PluginTests
     [Fact]
     public void PearlColours()
     {
-        var pearl = new DataPearl { abstractPhysicalObject = new DataPearl.AbstractDataPearl(null, null, null, default, default, 0, 0, null, Plugin.Cloakedpearl) };
+        var abstractPearl = new DataPearl.AbstractDataPearl(null, null, null, default, default, 0, 0, null, new("Misc"));
+        var pearl = new DataPearl { abstractPhysicalObject = abstractPearl };
+        pearl.ApplyPalette(null, null, default);
+        abstractPearl.dataPearlType = Plugin.Cloakedpearl;
         pearl.ApplyPalette(null, null, default);
         Assert.Equal("RGBA(0.152, 0.228, 0.228, 0.760) RGBA(1.000, 0.600, 0.400, 1.000)", $"{pearl.color} {pearl.highlightColor}");
     }
