@@ -100,6 +100,10 @@ namespace SlugTemplate
                 {
                     SinglePlayerUpdate();
                 }
+                else
+                {
+                    SinglePlayerUpdate();
+                }
             }
 
             private void SinglePlayerUpdate()

@@ -2,7 +2,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-public class ExtEnum<T> { public readonly string value; public ExtEnum(string value, bool register = false) { this.value = value; } }
+public class ExtEnum<T> { public readonly string value; public ExtEnum(string value, bool register) { this.value = value; } }
 public class RainWorld { }
 public class World { }
 public class ProcessManager { public float fadeToBlack; }
@@ -11,20 +11,20 @@ public class PlacedObject { public class ConsumableObjectData { } }
 public class RoomCamera { public class SpriteLeaser { } }
 public struct RoomPalette { }
 public struct EntityID { }
-public struct WorldCoordinate(int room, int x, int y, int abstractNode) { public int room = room, x = x, y = y, abstractNode = abstractNode; }
+public struct WorldCoordinate { public int room; public WorldCoordinate(int room, int x, int y, int abstractNode) { this.room = room; } }
 public class PhysicalObject { public AbstractPhysicalObject abstractPhysicalObject; }
 public class Player : PhysicalObject { public AbstractPhysicalObject objectInStomach; }
 public class AbstractCreature { public PhysicalObject realizedCreature; }
 public class AbstractRoom { public string name; public int index; }
 public class RainWorldGame { public ProcessManager manager; public List<AbstractCreature> Players = new(); public EntityID GetNewID() => new(); }
+public class UpdatableAndDeletable { public Room room; public bool slatedForDeletetion; public virtual void Update(bool eu) { } public void Destroy() => slatedForDeletetion = true; }
+public static class RoomSpecificScript { public static void AddRoomSpecificScript(Room room) => On.RoomSpecificScript.body(room); }
 
 public class AbstractPhysicalObject
 {
     public WorldCoordinate pos;
     public class AbstractObjectType { public static readonly AbstractObjectType DataPearl = new(); }
 }
-
-public class UpdatableAndDeletable { public Room room; public bool slatedForDeletetion; public virtual void Update(bool eu) { } public void Destroy() => slatedForDeletetion = true; }
 
 public class Room
 {
@@ -36,12 +36,10 @@ public class Room
 
     public void Update()
     {
-        new List<UpdatableAndDeletable>(updateList).ForEach(obj => obj.Update(false));
+        updateList.ForEach(obj => obj.Update(false));
         updateList.RemoveAll(obj => obj.slatedForDeletetion);
     }
 }
-
-public static class RoomSpecificScript { public static void AddRoomSpecificScript(Room room) => On.RoomSpecificScript.body(room); }
 
 public class DataPearl : PhysicalObject
 {

@@ -8,7 +8,7 @@ public class PluginTests
     [Fact]
     public void Load() => Assert.True(typeof(Plugin).IsDefined(typeof(BepInEx.BepInPlugin), false));
 
-    static Room Start(Player player, string name = "HI_S06", float fadeToBlack = 0f)
+    static Room Start(Player player, string name = "HI_S06", float fadeToBlack = 0)
     {
         var room = new Room { abstractRoom = new() { name = name, index = 6 }, game = new() { manager = new() { fadeToBlack = fadeToBlack }, Players = { new() { realizedCreature = player } } } };
         RoomSpecificScript.AddRoomSpecificScript(room);
@@ -16,9 +16,10 @@ public class PluginTests
         return room;
     }
 
-    [Fact]
-    public void StartingPearl()
+    [Theory, InlineData(false), InlineData(true)]
+    public void StartingPearl(bool coop)
     {
+        ModManager.CoopAvailable = coop;
         var player = new Player();
         Start(player);
         var pearl = Assert.IsType<DataPearl.AbstractDataPearl>(player.objectInStomach);
@@ -33,9 +34,6 @@ public class PluginTests
         Assert.Empty(Start(player).updateList);
         Assert.Same(held, player.objectInStomach);
         Start(player = new(), "HI_S06", 1f);
-        ModManager.CoopAvailable = true;
-        Start(player);
-        ModManager.CoopAvailable = false;
         Assert.Empty(Start(player, "SU_C04").updateList);
         Assert.Null(player.objectInStomach);
     }
