@@ -9,7 +9,7 @@ using UnityEngine;
 
 namespace SlugTemplate
 {
-    [BepInPlugin("cloakedslugcat", "The Cloaked", "0.1.5")]
+    [BepInPlugin(MOD_ID, "The Cloaked", "0.1.5")]
     
     class Plugin : BaseUnityPlugin
     {
