@@ -44,17 +44,15 @@ namespace SlugTemplate
 
         private Conversation.ID Conversation_DataPearlToConversation(On.Conversation.orig_DataPearlToConversation orig, DataPearl.AbstractDataPearl.DataPearlType type)
         {
-            Conversation.ID message = Conversation.ID.None;
             Conversation.ID original = orig(type);
             if (type == Cloakedpearl)
             {
-                message = Cloakedpearlconvo;
+                return Cloakedpearlconvo;
             }
             else
             {
-                message = original;
+                return original;
             }
-            return message;
         }
 
 
