@@ -94,14 +94,7 @@ namespace SlugTemplate
                 {
                     return;
                 }
-                if (!ModManager.CoopAvailable)
-                {
-                    SinglePlayerUpdate();
-                }
-                else
-                {
-                    SinglePlayerUpdate();
-                }
+                SinglePlayerUpdate();
             }
 
             private void SinglePlayerUpdate()

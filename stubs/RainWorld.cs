@@ -6,7 +6,6 @@ public class ExtEnum<T> { public readonly string value; public ExtEnum(string va
 public class RainWorld { }
 public class World { }
 public class ProcessManager { public float fadeToBlack; }
-public static class ModManager { public static bool CoopAvailable; }
 public class PlacedObject { public class ConsumableObjectData { } }
 public class RoomCamera { public class SpriteLeaser { } }
 public struct RoomPalette { }

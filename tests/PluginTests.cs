@@ -16,10 +16,9 @@ public class PluginTests
         return room;
     }
 
-    [Theory, InlineData(false), InlineData(true)]
-    public void StartingPearl(bool coop)
+    [Fact]
+    public void StartingPearl()
     {
-        ModManager.CoopAvailable = coop;
         var player = new Player();
         Start(player);
         var pearl = Assert.IsType<DataPearl.AbstractDataPearl>(player.objectInStomach);
